@@ -759,15 +759,13 @@ namespace TusagaAktifFormatDuzenleme
 					lineCount++;
 					String[] parsedLine1=this.trimArray(line1.Split('\t'));
 
+					// A blank or short line is skipped.
+					if (parsedLine1.Length<11) continue;
+
 					// The first field has the form "point-measurement". With no '-' the
 					// measurement number becomes "0", and file 2 uses the same rule so that its
 					// rows match.
 					String[] noktaolcum=(parsedLine1[0]).Split('-');
-
-					// This check comes after parsedLine1[0] is already split, so a blank line
-					// makes that Split throw on null. The exception lands in the catch below,
-					// which stops reading file 1 at that line.
-					if (parsedLine1.Length<11) continue;
 
 					// Index 0 ("id") and 4 ("epok_sayisi") stay null. id is filled by
 					// AutoIncrement, and epok_sayisi is filled later from file 2. Indexes 14 to 16
@@ -860,12 +858,11 @@ namespace TusagaAktifFormatDuzenleme
 					nokta = a1["nokta_no"].ToString();
 				}
 
-				// Running mean: each step computes (previous mean + value) / count, so for values
-				// 10, 20, 30 it gives 10, then (10+20)/2=15, then (15+30)/3=15. Later measurements
-				// are not weighted equally with earlier ones.
-				kesin_X=(kesin_X+Double.Parse(a1["saga"].ToString()))/olcumsayisi;
-				kesin_Y=(kesin_Y+Double.Parse(a1["yukari"].ToString()))/olcumsayisi;
-				kesin_Z=(kesin_Z+Double.Parse(a1["yukseklik"].ToString()))/olcumsayisi;
+				// Running mean: each step moves the mean by (value - mean) / count, so for values
+				// 10, 20, 30 it gives 10, then 15, then 20, the mean of all the point's measurements.
+				kesin_X+=(Double.Parse(a1["saga"].ToString())-kesin_X)/olcumsayisi;
+				kesin_Y+=(Double.Parse(a1["yukari"].ToString())-kesin_Y)/olcumsayisi;
+				kesin_Z+=(Double.Parse(a1["yukseklik"].ToString())-kesin_Z)/olcumsayisi;
 
 				// olcum_no is renumbered 1, 2, 3... within each point, which replaces the value
 				// read from file 1. The Select on file 2 has already run by this point, so it
@@ -1026,32 +1023,32 @@ namespace TusagaAktifFormatDuzenleme
 							dr["yukari"].ToString()+"\t"+ 
 							dr["yukseklik"].ToString();
 
-				tw.WriteLine(dataLine);
-
-				// The row that carries final coordinates is written first. Its result line is held
-				// back and written only when the next row without coordinates appears, so a
-				// group's result follows its second row. The result of a single-row point or of
-				// the last group is therefore never written. The thirteen tabs align the three
-				// values under columns 14 to 16.
+				// The row that carries final coordinates starts a point. Its result line is held
+				// back, and written when the next point starts or after the last row, so each
+				// point's result follows its last row. The thirteen tabs align the three values
+				// under columns 14 to 16.
 				if (dr["kesin_saga"].ToString()!="") 
 				{
+					if (resultLine!=string.Empty)
+						tw.WriteLine(resultLine);
 					resultLine="\t\t\t\t\t\t\t\t\t\t\t\t\t"+Double.Parse(dr["kesin_saga"].ToString()).ToString()+"\t"+Double.Parse(dr["kesin_yukari"].ToString()).ToString()+"\t"+Double.Parse(dr["kesin_yukseklik"].ToString()).ToString();
 
 				}
-				else
-					if (resultLine!=string.Empty)
-				{
-					tw.WriteLine(resultLine);
-					resultLine=string.Empty;
-				}
 
+				tw.WriteLine(dataLine);
 			}
+
+			if (resultLine!=string.Empty)
+				tw.WriteLine(resultLine);
 
 			tw.Flush();
 			tw.Close();
 
-			// Opens the written file with its associated program.
-			System.Diagnostics.Process.Start(txtPolASCIIYol.Text.Trim());
+			// Opens the written file with its associated program, through xdg-open on Unix.
+			if (Environment.OSVersion.Platform==PlatformID.Unix)
+				System.Diagnostics.Process.Start("xdg-open","\""+txtPolASCIIYol.Text.Trim()+"\"");
+			else
+				System.Diagnostics.Process.Start(txtPolASCIIYol.Text.Trim());
 		}
 
 
@@ -1273,7 +1270,10 @@ namespace TusagaAktifFormatDuzenleme
 
 			MessageBox.Show("İşlem Tamamlandı!");
 
-			System.Diagnostics.Process.Start(txtDetayASCIIYol.Text.Trim());
+			if (Environment.OSVersion.Platform==PlatformID.Unix)
+				System.Diagnostics.Process.Start("xdg-open","\""+txtDetayASCIIYol.Text.Trim()+"\"");
+			else
+				System.Diagnostics.Process.Start(txtDetayASCIIYol.Text.Trim());
 
 		}
 	}

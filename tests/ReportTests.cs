@@ -1,0 +1,236 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml;
+using Xunit;
+
+namespace TusagaAktifFormatDuzenleme.Tests
+{
+	// Runs the four report jobs from the window on input files written here.
+	public class ReportTests : IDisposable
+	{
+		// Point P1 is measured three times out of order, P3 twice and P2 once, without a '-';
+		// a blank line stands among them. File 2 gives each measurement its epoch count.
+		static readonly string[] PoligonFile1=
+		{
+			"P1-1\t10:00\t1\t8\t0.010\t1.5\tFIXED\tTUSK\t10\t100\t5",
+			"P2\t10:05\t1\t9\t0.011\t1.6\tFIXED\tTUSK\t1\t2\t3",
+			"",
+			"P1-2\t10:10\t1\t7\t0.012\t1.7\tFIXED\tTUSK\t20\t200\t6",
+			"P3-1\t10:15\t1\t8\t0.013\t1.8\tFIXED\tTUSK\t4\t40\t400",
+			"P1-3\t10:20\t1\t10\t0.014\t1.9\tFIXED\tTUSK\t30\t300\t7",
+			"P3-2\t10:25\t1\t8\t0.015\t2.0\tFIXED\tTUSK\t6\t60\t600",
+		};
+		static readonly string[] PoligonFile2={ "P1-1\tx\t60","P1-2\tx\t61","P1-3\tx\t62","P2\tx\t70","P3-1\tx\t80","P3-2\tx\t81" };
+
+		// File 2 is one line shorter, so only two rows are written.
+		static readonly string[] DetayFile1=
+		{
+			"D1\ta1\ta2\ta3\ta4\ta5\ta6\ta7\ta8\ta9\ta10",
+			"D2\tb1\tb2\tb3\tb4\tb5\tb6\tb7\tb8\tb9\tb10",
+			"D3\tc1\tc2\tc3\tc4\tc5\tc6\tc7\tc8\tc9\tc10",
+		};
+		static readonly string[] DetayFile2={ "D1\tx\t31","D2\tx\t32" };
+
+		readonly string folder=Path.Combine(Path.GetTempPath(),Guid.NewGuid().ToString());
+		readonly string path=Environment.GetEnvironmentVariable("PATH");
+
+		public ReportTests()
+		{
+			// An xdg-open of the test's own, first on PATH, records the file it is asked to open.
+			Directory.CreateDirectory(folder);
+			File.WriteAllText(Path.Combine(folder,"xdg-open"),"#!/bin/sh\necho \"$1\" > \"$0.called\"\n");
+			File.SetAttributes(Path.Combine(folder,"xdg-open"),(FileAttributes)unchecked((int)0x80000000|(0x1ed<<16)));
+			Environment.SetEnvironmentVariable("PATH",folder+":"+path);
+		}
+
+		public void Dispose()
+		{
+			Environment.SetEnvironmentVariable("PATH",path);
+			Directory.Delete(folder,true);
+		}
+
+		string Input(string name,string[] lines)
+		{
+			string file=Path.Combine(folder,name);
+			File.WriteAllLines(file,lines);
+			return file;
+		}
+
+		string Opened()
+		{
+			string called=Path.Combine(folder,"xdg-open.called");
+			for (int i=0;i<50 && !File.Exists(called);i++)
+				Thread.Sleep(100);
+			return File.ReadAllText(called).Trim();
+		}
+
+		// Each row of the first worksheet, its cells placed by their ss:Index where one is set.
+		static List<string[]> Rows(string workbook,out XmlElement table)
+		{
+			XmlDocument document=new XmlDocument();
+			document.Load(workbook);
+			XmlNamespaceManager names=new XmlNamespaceManager(document.NameTable);
+			names.AddNamespace("ss","urn:schemas-microsoft-com:office:spreadsheet");
+			table=(XmlElement)document.SelectSingleNode("//ss:Worksheet/ss:Table",names);
+			List<string[]> rows=new List<string[]>();
+			foreach (XmlElement row in table.SelectNodes("ss:Row",names))
+			{
+				string[] cells=new string[17];
+				int column=0;
+				foreach (XmlElement cell in row.SelectNodes("ss:Cell",names))
+				{
+					string index=cell.GetAttribute("Index","urn:schemas-microsoft-com:office:spreadsheet");
+					column=index=="" ? column+1 : int.Parse(index);
+					cells[column]=cell.InnerText;
+				}
+				rows.Add(cells);
+			}
+			return rows;
+		}
+
+		void FillPoligon(Form form)
+		{
+			Ui.Fill(form,"txtPolDosya1",Input("pol1.txt",PoligonFile1));
+			Ui.Fill(form,"txtPolDosya2",Input("pol2.txt",PoligonFile2));
+		}
+
+		void FillDetay(Form form)
+		{
+			Ui.Fill(form,"txtDetayDosya1",Input("det1.txt",DetayFile1));
+			Ui.Fill(form,"txtDetayDosya2",Input("det2.txt",DetayFile2));
+		}
+
+		[Fact]
+		public void PoligonExcelWritesEachMeasurementUnderTheTemplateWithThePointMeansOnItsFirstRow()
+		{
+			string output=Path.Combine(folder,"pol.xml");
+			List<string> captions=null;
+			Ui.WithForm(form =>
+			{
+				FillPoligon(form);
+				Ui.Fill(form,"txtPolExcelYol",output);
+				captions=Ui.Press(form,"btnPolExcel");
+			});
+
+			Assert.Equal(new[] { "" },captions);
+			XmlElement table;
+			List<string[]> rows=Rows(output,out table);
+			Assert.Equal("Nokta No",rows[1][1]);
+			Assert.Equal("8",table.GetAttribute("ExpandedRowCount","urn:schemas-microsoft-com:office:spreadsheet"));
+			Assert.Equal("3",((XmlElement)table.ChildNodes[2]).GetAttribute("Index","urn:schemas-microsoft-com:office:spreadsheet"));
+			string[] expected=
+			{
+				"P1 1 10:00 60 1 8 0.010 1.5 FIXED TUSK 10 100 5 20 200 6",
+				"P1 2 10:10 61 1 7 0.012 1.7 FIXED TUSK 20 200 6   ",
+				"P1 3 10:20 62 1 10 0.014 1.9 FIXED TUSK 30 300 7   ",
+				"P2 1 10:05 70 1 9 0.011 1.6 FIXED TUSK 1 2 3 1 2 3",
+				"P3 1 10:15 80 1 8 0.013 1.8 FIXED TUSK 4 40 400 5 50 500",
+				"P3 2 10:25 81 1 8 0.015 2.0 FIXED TUSK 6 60 600   ",
+			};
+			Assert.Equal(expected.Length+2,rows.Count);
+			for (int i=0;i<expected.Length;i++)
+				Assert.Equal(expected[i],string.Join(" ",rows[i+2],1,16));
+		}
+
+		[Fact]
+		public void PoligonAsciiWritesEachPointsResultLineAfterItsLastRowAndOpensTheFile()
+		{
+			string output=Path.Combine(folder,"pol.txt");
+			Ui.WithForm(form =>
+			{
+				FillPoligon(form);
+				Ui.Fill(form,"txtPolASCIIYol",output);
+				Assert.Empty(Ui.Press(form,"btnPolASCII"));
+			});
+
+			string results=new string('\t',13);
+			string[] expected=
+			{
+				"P1\t1\t10:00\t60\t1\t8\t0.010\t1.5\tFIXED\tTUSK\t10\t100\t5",
+				"P1\t2\t10:10\t61\t1\t7\t0.012\t1.7\tFIXED\tTUSK\t20\t200\t6",
+				"P1\t3\t10:20\t62\t1\t10\t0.014\t1.9\tFIXED\tTUSK\t30\t300\t7",
+				results+"20\t200\t6",
+				"P2\t1\t10:05\t70\t1\t9\t0.011\t1.6\tFIXED\tTUSK\t1\t2\t3",
+				results+"1\t2\t3",
+				"P3\t1\t10:15\t80\t1\t8\t0.013\t1.8\tFIXED\tTUSK\t4\t40\t400",
+				"P3\t2\t10:25\t81\t1\t8\t0.015\t2.0\tFIXED\tTUSK\t6\t60\t600",
+				results+"5\t50\t500",
+			};
+			Assert.Equal(expected,File.ReadAllLines(output));
+			Assert.Equal(output,Opened());
+		}
+
+		[Fact]
+		public void DetayExcelAppendsFile1FieldsWithTheFile2EpochThirdUntilTheShorterFileEnds()
+		{
+			string output=Path.Combine(folder,"det.xml");
+			List<string> captions=null;
+			Ui.WithForm(form =>
+			{
+				FillDetay(form);
+				Ui.Fill(form,"txtDetayExcelYol",output);
+				captions=Ui.Press(form,"btnDetayExcel");
+			});
+
+			Assert.Equal(new[] { "" },captions);
+			XmlElement table;
+			List<string[]> rows=Rows(output,out table);
+			Assert.Equal(4,rows.Count);
+			Assert.Equal("Nokta No",rows[1][1]);
+			Assert.Equal("D1 a1 31 a2 a3 a4 a5 a6 a7 a8 a9 a10",string.Join(" ",rows[2],1,12));
+			Assert.Equal("D2 b1 32 b2 b3 b4 b5 b6 b7 b8 b9 b10",string.Join(" ",rows[3],1,12));
+		}
+
+		[Fact]
+		public void DetayAsciiWritesTheSameColumnsAndOpensTheFile()
+		{
+			string output=Path.Combine(folder,"det.txt");
+			List<string> captions=null;
+			Ui.WithForm(form =>
+			{
+				FillDetay(form);
+				Ui.Fill(form,"txtDetayASCIIYol",output);
+				captions=Ui.Press(form,"btnDetayASCII");
+			});
+
+			Assert.Equal(new[] { "" },captions);
+			Assert.Equal(new[] { "D1\ta1\t31\ta2\ta3\ta4\ta5\ta6\ta7\ta8\ta9\ta10","D2\tb1\t32\tb2\tb3\tb4\tb5\tb6\tb7\tb8\tb9\tb10" },File.ReadAllLines(output));
+			Assert.Equal(output,Opened());
+		}
+
+		[Fact]
+		public void EmptyPathFieldsShowTheirWarning()
+		{
+			Ui.WithForm(form =>
+			{
+				foreach (string button in new[] { "btnPolExcel","btnPolASCII","btnDetayExcel","btnDetayASCII" })
+					Assert.Equal(new[] { "Dosya Yolları Boş" },Ui.Press(form,button));
+
+				// With the output path set, the empty input paths of the poligon group are warned of.
+				Ui.Fill(form,"txtPolExcelYol",Path.Combine(folder,"pol.xml"));
+				Assert.Equal("Dosya Yolları Boş",Ui.Press(form,"btnPolExcel")[0]);
+			});
+		}
+
+		[Fact]
+		public void MissingInputFilesShowFileError()
+		{
+			string missing=Path.Combine(folder,"missing.txt");
+			Ui.WithForm(form =>
+			{
+				foreach (string box in new[] { "txtPolDosya1","txtPolDosya2","txtDetayDosya1","txtDetayDosya2" })
+					Ui.Fill(form,box,missing);
+				Ui.Fill(form,"txtPolExcelYol",Path.Combine(folder,"pol.xml"));
+				Ui.Fill(form,"txtDetayExcelYol",Path.Combine(folder,"det.xml"));
+				Ui.Fill(form,"txtDetayASCIIYol",Path.Combine(folder,"det.txt"));
+
+				Assert.Equal("Dosya Hatası",Ui.Press(form,"btnPolExcel")[0]);
+				Assert.Equal(new[] { "Dosya Hatası" },Ui.Press(form,"btnDetayExcel"));
+				Assert.Equal(new[] { "Dosya Hatası" },Ui.Press(form,"btnDetayASCII"));
+			});
+		}
+	}
+}
