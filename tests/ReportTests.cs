@@ -41,8 +41,9 @@ namespace TusagaAktifFormatDuzenleme.Tests
 		{
 			// An xdg-open of the test's own, first on PATH, records the file it is asked to open.
 			Directory.CreateDirectory(folder);
-			File.WriteAllText(Path.Combine(folder,"xdg-open"),"#!/bin/sh\necho \"$1\" > \"$0.called\"\n");
-			File.SetAttributes(Path.Combine(folder,"xdg-open"),(FileAttributes)unchecked((int)0x80000000|(0x1ed<<16)));
+			string opener=Path.Combine(folder,"xdg-open");
+			File.WriteAllText(opener,"#!/bin/sh\necho \"$1\" > \"$0.tmp\" && mv \"$0.tmp\" \"$0.called\"\n");
+			System.Diagnostics.Process.Start("chmod","+x \""+opener+"\"").WaitForExit();
 			Environment.SetEnvironmentVariable("PATH",folder+":"+path);
 		}
 
