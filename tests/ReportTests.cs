@@ -34,6 +34,8 @@ namespace TusagaAktifFormatDuzenleme.Tests
 		};
 		static readonly string[] DetayFile2={ "D1\tx\t31","D2\tx\t32" };
 
+		const string Spreadsheet="urn:schemas-microsoft-com:office:spreadsheet";
+
 		readonly string folder=Path.Combine(Path.GetTempPath(),Guid.NewGuid().ToString());
 		readonly string path=Environment.GetEnvironmentVariable("PATH");
 
@@ -74,7 +76,7 @@ namespace TusagaAktifFormatDuzenleme.Tests
 			XmlDocument document=new XmlDocument();
 			document.Load(workbook);
 			XmlNamespaceManager names=new XmlNamespaceManager(document.NameTable);
-			names.AddNamespace("ss","urn:schemas-microsoft-com:office:spreadsheet");
+			names.AddNamespace("ss",Spreadsheet);
 			table=(XmlElement)document.SelectSingleNode("//ss:Worksheet/ss:Table",names);
 			List<string[]> rows=new List<string[]>();
 			foreach (XmlElement row in table.SelectNodes("ss:Row",names))
@@ -83,7 +85,7 @@ namespace TusagaAktifFormatDuzenleme.Tests
 				int column=0;
 				foreach (XmlElement cell in row.SelectNodes("ss:Cell",names))
 				{
-					string index=cell.GetAttribute("Index","urn:schemas-microsoft-com:office:spreadsheet");
+					string index=cell.GetAttribute("Index",Spreadsheet);
 					column=index=="" ? column+1 : int.Parse(index);
 					cells[column]=cell.InnerText;
 				}
@@ -120,8 +122,8 @@ namespace TusagaAktifFormatDuzenleme.Tests
 			XmlElement table;
 			List<string[]> rows=Rows(output,out table);
 			Assert.Equal("Nokta No",rows[1][1]);
-			Assert.Equal("8",table.GetAttribute("ExpandedRowCount","urn:schemas-microsoft-com:office:spreadsheet"));
-			Assert.Equal("3",((XmlElement)table.ChildNodes[2]).GetAttribute("Index","urn:schemas-microsoft-com:office:spreadsheet"));
+			Assert.Equal("8",table.GetAttribute("ExpandedRowCount",Spreadsheet));
+			Assert.Equal("3",((XmlElement)table.ChildNodes[2]).GetAttribute("Index",Spreadsheet));
 			string[] expected=
 			{
 				"P1 1 10:00 60 1 8 0.010 1.5 FIXED TUSK 10 100 5 20 200 6",
