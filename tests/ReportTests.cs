@@ -106,19 +106,25 @@ namespace TusagaAktifFormatDuzenleme.Tests
 			Ui.Fill(form,"txtDetayDosya2",Input("det2.txt",DetayFile2));
 		}
 
+		// Fills the group's input files and the output path, presses the job's button, and returns
+		// the captions of the dialogs it opened.
+		static List<string> RunJob(Action<Form> fillInputs,string outputBox,string output,string button)
+		{
+			List<string> captions=null;
+			Ui.WithForm(form =>
+			{
+				fillInputs(form);
+				Ui.Fill(form,outputBox,output);
+				captions=Ui.Press(form,button);
+			});
+			return captions;
+		}
+
 		[Fact]
 		public void PoligonExcelWritesEachMeasurementUnderTheTemplateWithThePointMeansOnItsFirstRow()
 		{
 			string output=Path.Combine(folder,"pol.xml");
-			List<string> captions=null;
-			Ui.WithForm(form =>
-			{
-				FillPoligon(form);
-				Ui.Fill(form,"txtPolExcelYol",output);
-				captions=Ui.Press(form,"btnPolExcel");
-			});
-
-			Assert.Equal(new[] { "" },captions);
+			Assert.Equal(new[] { "" },RunJob(FillPoligon,"txtPolExcelYol",output,"btnPolExcel"));
 			XmlElement table;
 			List<string[]> rows=Rows(output,out table);
 			Assert.Equal("Nokta No",rows[1][1]);
@@ -142,12 +148,7 @@ namespace TusagaAktifFormatDuzenleme.Tests
 		public void PoligonAsciiWritesEachPointsResultLineAfterItsLastRowAndOpensTheFile()
 		{
 			string output=Path.Combine(folder,"pol.txt");
-			Ui.WithForm(form =>
-			{
-				FillPoligon(form);
-				Ui.Fill(form,"txtPolASCIIYol",output);
-				Assert.Empty(Ui.Press(form,"btnPolASCII"));
-			});
+			Assert.Empty(RunJob(FillPoligon,"txtPolASCIIYol",output,"btnPolASCII"));
 
 			string results=new string('\t',13);
 			string[] expected=
@@ -170,15 +171,7 @@ namespace TusagaAktifFormatDuzenleme.Tests
 		public void DetayExcelAppendsFile1FieldsWithTheFile2EpochThirdUntilTheShorterFileEnds()
 		{
 			string output=Path.Combine(folder,"det.xml");
-			List<string> captions=null;
-			Ui.WithForm(form =>
-			{
-				FillDetay(form);
-				Ui.Fill(form,"txtDetayExcelYol",output);
-				captions=Ui.Press(form,"btnDetayExcel");
-			});
-
-			Assert.Equal(new[] { "" },captions);
+			Assert.Equal(new[] { "" },RunJob(FillDetay,"txtDetayExcelYol",output,"btnDetayExcel"));
 			XmlElement table;
 			List<string[]> rows=Rows(output,out table);
 			Assert.Equal(4,rows.Count);
@@ -191,15 +184,7 @@ namespace TusagaAktifFormatDuzenleme.Tests
 		public void DetayAsciiWritesTheSameColumnsAndOpensTheFile()
 		{
 			string output=Path.Combine(folder,"det.txt");
-			List<string> captions=null;
-			Ui.WithForm(form =>
-			{
-				FillDetay(form);
-				Ui.Fill(form,"txtDetayASCIIYol",output);
-				captions=Ui.Press(form,"btnDetayASCII");
-			});
-
-			Assert.Equal(new[] { "" },captions);
+			Assert.Equal(new[] { "" },RunJob(FillDetay,"txtDetayASCIIYol",output,"btnDetayASCII"));
 			Assert.Equal(new[] { "D1\ta1\t31\ta2\ta3\ta4\ta5\ta6\ta7\ta8\ta9\ta10","D2\tb1\t32\tb2\tb3\tb4\tb5\tb6\tb7\tb8\tb9\tb10" },File.ReadAllLines(output));
 			Assert.Equal(output,Opened());
 		}
