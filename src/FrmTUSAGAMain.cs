@@ -619,10 +619,10 @@ namespace TusagaAktifFormatDuzenleme
 				return;
 			}
 
-			this.parsePoligonFiles();
+			if (!this.parsePoligonFiles()) return;
 
-			// Setting NumberDecimalSeparator on this culture has no effect on the output, because
-			// the Double.Parse and ToString calls below use the current culture.
+			// The final coordinates are written with this culture's '.' decimal separator, whatever
+			// the current culture is.
 			System.Globalization.CultureInfo cul=new System.Globalization.CultureInfo("en-US",false);
 			System.Globalization.NumberFormatInfo num=cul.NumberFormat;
 			num.NumberDecimalSeparator=".";
@@ -646,13 +646,13 @@ namespace TusagaAktifFormatDuzenleme
 			{
 				book=new CarlosAg.ExcelXmlWriter.Workbook();
 				// The EK1.xml template is expected in Plugins\TusagaAktifFormatDuzenleme next to
-				// the executable. If loading fails, only a message is shown and execution
-				// continues.
+				// the executable. If loading fails, a message is shown and nothing is written.
 				book.Load(EK1);
 			}
 			catch (Exception e1)
 			{
 				MessageBox.Show(e1.Message.ToString(),"Excel Hatası",MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
+				return;
 			}
 
 			CarlosAg.ExcelXmlWriter.Worksheet sheet=null;
@@ -664,6 +664,7 @@ namespace TusagaAktifFormatDuzenleme
 			catch
 			{
 				MessageBox.Show("Excel çalışma sayfası açılamadı!","Excel Hatası",MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
+				return;
 			}
 			
 			// Data rows start at row index 3, which leaves the template's header rows above
@@ -692,9 +693,9 @@ namespace TusagaAktifFormatDuzenleme
 				// get no cells 14 to 16.
 				if (dr["kesin_saga"].ToString()!="" )
 				{
-					row.Cells.Add(newCell(Double.Parse(dr["kesin_saga"].ToString()).ToString(),14));
-					row.Cells.Add(newCell(Double.Parse(dr["kesin_yukari"].ToString()).ToString(),15));
-					row.Cells.Add(newCell(Double.Parse(dr["kesin_yukseklik"].ToString()).ToString(),16));
+					row.Cells.Add(newCell(Double.Parse(dr["kesin_saga"].ToString()).ToString(num),14));
+					row.Cells.Add(newCell(Double.Parse(dr["kesin_yukari"].ToString()).ToString(num),15));
+					row.Cells.Add(newCell(Double.Parse(dr["kesin_yukseklik"].ToString()).ToString(num),16));
 				}
 			
 				sheet.Table.Rows.Add(row);
@@ -709,7 +710,7 @@ namespace TusagaAktifFormatDuzenleme
 			MessageBox.Show("İşlem Tamamlandı");
 		}
 
-		private void parsePoligonFiles()
+		private bool parsePoligonFiles()
 		{
 
 			System.IO.FileStream fs1=null;
@@ -720,9 +721,8 @@ namespace TusagaAktifFormatDuzenleme
 			if (txtPolDosya1.Text.Trim()=="" || txtPolDosya2.Text.Trim()=="")
 			{
 				MessageBox.Show("Lütfen gerekli tüm dosya yollarını tanımlayın!","Dosya Yolları Boş",MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
-				// This return only leaves the parsing. The calling button still goes on to write
-				// whatever is in the table after it.
-				return;
+				// On false the calling button stops, so nothing is written.
+				return false;
 			}
 
 			try
@@ -739,7 +739,7 @@ namespace TusagaAktifFormatDuzenleme
 
 				if (fs1!=null) fs1.Close();
 				if (fs2!=null) fs2.Close();
-				return;
+				return false;
 			}
 
 
@@ -759,8 +759,8 @@ namespace TusagaAktifFormatDuzenleme
 					lineCount++;
 					String[] parsedLine1=this.trimArray(line1.Split('\t'));
 
-					// A blank or short line is skipped.
-					if (parsedLine1.Length<11) continue;
+					// A blank or short line, with fewer than eleven non-blank fields, is skipped.
+					if (parsedLine1.Length<11 || parsedLine1[10]==null) continue;
 
 					// The first field has the form "point-measurement". With no '-' the
 					// measurement number becomes "0", and file 2 uses the same rule so that its
@@ -796,11 +796,12 @@ namespace TusagaAktifFormatDuzenleme
 				MessageBox.Show("Dosya-1 okuma sırasında hata oluştu:\nSatır: "+lineCount+"\nMesaj: "+error1.Message,"Dosya okuma hatası",MessageBoxButtons.OK,MessageBoxIcon.Hand);
 			}
 
-			// File 2 is read without a try block, so a malformed line here throws straight out of
-			// the method.
+			// File 2 is read without a try block. A blank or short line, with fewer than three
+			// non-blank fields, is skipped.
 			while ((line1=sr2.ReadLine())!=null)
 			{
 				String[] parsedLine1=this.trimArray(line1.Split('\t'));
+				if (parsedLine1.Length<3 || parsedLine1[2]==null) continue;
 				String[] noktaolcum=(parsedLine1[0]).Split('-');
 				DataRow[] Drguncellenecek;
 				if (noktaolcum.Length<2)
@@ -814,6 +815,8 @@ namespace TusagaAktifFormatDuzenleme
 					drg["epok_sayisi"]=parsedLine1[2].Trim();
 				}
 			}
+			sr1.Close();
+			sr2.Close();
 			
 			System.Data.DataTable a=new DataTable("pol");
 			// SrtDataTable clears and refills the same table and returns it. The DataTable made on
@@ -860,9 +863,11 @@ namespace TusagaAktifFormatDuzenleme
 
 				// Running mean: each step moves the mean by (value - mean) / count, so for values
 				// 10, 20, 30 it gives 10, then 15, then 20, the mean of all the point's measurements.
-				kesin_X+=(Double.Parse(a1["saga"].ToString())-kesin_X)/olcumsayisi;
-				kesin_Y+=(Double.Parse(a1["yukari"].ToString())-kesin_Y)/olcumsayisi;
-				kesin_Z+=(Double.Parse(a1["yukseklik"].ToString())-kesin_Z)/olcumsayisi;
+				// The files write coordinates with a '.' decimal separator, whatever the current
+				// culture is; the means are kept in the current culture.
+				kesin_X+=(Double.Parse(a1["saga"].ToString(),System.Globalization.NumberFormatInfo.InvariantInfo)-kesin_X)/olcumsayisi;
+				kesin_Y+=(Double.Parse(a1["yukari"].ToString(),System.Globalization.NumberFormatInfo.InvariantInfo)-kesin_Y)/olcumsayisi;
+				kesin_Z+=(Double.Parse(a1["yukseklik"].ToString(),System.Globalization.NumberFormatInfo.InvariantInfo)-kesin_Z)/olcumsayisi;
 
 				// olcum_no is renumbered 1, 2, 3... within each point, which replaces the value
 				// read from file 1. The Select on file 2 has already run by this point, so it
@@ -879,7 +884,7 @@ namespace TusagaAktifFormatDuzenleme
 				dsData.Tables["pol"].Rows[counter-olcumsayisi]["kesin_yukseklik"]=(kesin_Z).ToString();
 			}
 
-
+			return true;
 
 
 		}
@@ -1001,7 +1006,7 @@ namespace TusagaAktifFormatDuzenleme
 				return;
 			}
 
-			this.parsePoligonFiles();
+			if (!this.parsePoligonFiles()) return;
 
 			TextWriter tw=new StreamWriter(txtPolASCIIYol.Text.Trim());
 
@@ -1026,12 +1031,12 @@ namespace TusagaAktifFormatDuzenleme
 				// The row that carries final coordinates starts a point. Its result line is held
 				// back, and written when the next point starts or after the last row, so each
 				// point's result follows its last row. The thirteen tabs align the three values
-				// under columns 14 to 16.
+				// under columns 14 to 16, written with a '.' decimal separator.
 				if (dr["kesin_saga"].ToString()!="") 
 				{
 					if (resultLine!=string.Empty)
 						tw.WriteLine(resultLine);
-					resultLine="\t\t\t\t\t\t\t\t\t\t\t\t\t"+Double.Parse(dr["kesin_saga"].ToString()).ToString()+"\t"+Double.Parse(dr["kesin_yukari"].ToString()).ToString()+"\t"+Double.Parse(dr["kesin_yukseklik"].ToString()).ToString();
+					resultLine="\t\t\t\t\t\t\t\t\t\t\t\t\t"+Double.Parse(dr["kesin_saga"].ToString()).ToString(System.Globalization.NumberFormatInfo.InvariantInfo)+"\t"+Double.Parse(dr["kesin_yukari"].ToString()).ToString(System.Globalization.NumberFormatInfo.InvariantInfo)+"\t"+Double.Parse(dr["kesin_yukseklik"].ToString()).ToString(System.Globalization.NumberFormatInfo.InvariantInfo);
 
 				}
 
@@ -1150,6 +1155,7 @@ namespace TusagaAktifFormatDuzenleme
 			catch (Exception e1)
 			{
 				MessageBox.Show(e1.Message.ToString(),"Excel Hatası",MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
+				return;
 			}
 
 			CarlosAg.ExcelXmlWriter.Worksheet sheet=null;
@@ -1161,6 +1167,7 @@ namespace TusagaAktifFormatDuzenleme
 			catch
 			{
 				MessageBox.Show("Excel çalışma sayfası açılamadı!","Excel Hatası",MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
+				return;
 			}
 
 			int i=3;
@@ -1173,6 +1180,9 @@ namespace TusagaAktifFormatDuzenleme
 
 				String[] parsedLine1=this.trimArray(line1.Split('\t'));
 				String[] parsedLine2=this.trimArray(line2.Split('\t'));
+				// A pair with a line too short for the fields used below, such as a blank line, is
+				// skipped.
+				if (parsedLine1.Length<11 || parsedLine2.Length<3) continue;
 
 				// No Index is set on the row, so rows are appended after the template's existing
 				// rows. The counter i is not used.
@@ -1201,6 +1211,8 @@ namespace TusagaAktifFormatDuzenleme
 					i++;
 			
 			}
+			sr1.Close();
+			sr2.Close();
 
 			book.Save(txtDetayExcelYol.Text.Trim());
 
@@ -1251,6 +1263,9 @@ namespace TusagaAktifFormatDuzenleme
 
 				String[] parsedLine1=this.trimArray(line1.Split('\t'));
 				String[] parsedLine2=this.trimArray(line2.Split('\t'));
+				// A pair with a line too short for the fields used below, such as a blank line, is
+				// skipped.
+				if (parsedLine1.Length<11 || parsedLine2.Length<3) continue;
 
 				// Same field order as the Excel detail output: file 1 fields 0 and 1, then file 2
 				// field 2, then file 1 fields 2 to 10.
@@ -1263,6 +1278,8 @@ namespace TusagaAktifFormatDuzenleme
 				
 				
 			}
+			sr1.Close();
+			sr2.Close();
 
 
 			tw.Flush();

@@ -11,28 +11,32 @@ namespace TusagaAktifFormatDuzenleme.Tests
 	// Runs the four report jobs from the window on input files written here.
 	public class ReportTests : IDisposable
 	{
-		// Point P1 is measured three times out of order, P3 twice and P2 once, without a '-';
-		// a blank line stands among them. File 2 gives each measurement its epoch count.
+		// Point P1 is measured three times out of order, P3 twice and P2 once, without a '-' and
+		// with decimals; a blank line and a line with a blank field, which are skipped, stand among
+		// them. File 2 gives each measurement its epoch count, and ends in a blank line.
 		static readonly string[] PoligonFile1=
 		{
 			"P1-1\t10:00\t1\t8\t0.010\t1.5\tFIXED\tTUSK\t10\t100\t5",
-			"P2\t10:05\t1\t9\t0.011\t1.6\tFIXED\tTUSK\t1\t2\t3",
+			"P2\t10:05\t1\t9\t0.011\t1.6\tFIXED\tTUSK\t1.5\t2.25\t3",
 			"",
+			"P4-1\t10:07\t1\t\t0.011\t1.6\tFIXED\tTUSK\t1\t2\t3",
 			"P1-2\t10:10\t1\t7\t0.012\t1.7\tFIXED\tTUSK\t20\t200\t6",
 			"P3-1\t10:15\t1\t8\t0.013\t1.8\tFIXED\tTUSK\t4\t40\t400",
 			"P1-3\t10:20\t1\t10\t0.014\t1.9\tFIXED\tTUSK\t30\t300\t7",
 			"P3-2\t10:25\t1\t8\t0.015\t2.0\tFIXED\tTUSK\t6\t60\t600",
 		};
-		static readonly string[] PoligonFile2={ "P1-1\tx\t60","P1-2\tx\t61","P1-3\tx\t62","P2\tx\t70","P3-1\tx\t80","P3-2\tx\t81" };
+		static readonly string[] PoligonFile2={ "P1-1\tx\t60","P1-2\tx\t61","P1-3\tx\t62","P2\tx\t70","P3-1\tx\t80","P3-2\tx\t81","" };
 
-		// File 2 is one line shorter, so only two rows are written.
+		// File 2 is one line shorter, so only two rows are written. The pair of blank lines is
+		// skipped.
 		static readonly string[] DetayFile1=
 		{
 			"D1\ta1\ta2\ta3\ta4\ta5\ta6\ta7\ta8\ta9\ta10",
+			"",
 			"D2\tb1\tb2\tb3\tb4\tb5\tb6\tb7\tb8\tb9\tb10",
 			"D3\tc1\tc2\tc3\tc4\tc5\tc6\tc7\tc8\tc9\tc10",
 		};
-		static readonly string[] DetayFile2={ "D1\tx\t31","D2\tx\t32" };
+		static readonly string[] DetayFile2={ "D1\tx\t31","","D2\tx\t32" };
 
 		const string Spreadsheet="urn:schemas-microsoft-com:office:spreadsheet";
 
@@ -94,8 +98,10 @@ namespace TusagaAktifFormatDuzenleme.Tests
 			return rows;
 		}
 
+		// The poligon jobs run as on a machine whose culture writes decimals with a comma.
 		void FillPoligon(Form form)
 		{
+			Thread.CurrentThread.CurrentCulture=new System.Globalization.CultureInfo("tr-TR");
 			Ui.Fill(form,"txtPolDosya1",Input("pol1.txt",PoligonFile1));
 			Ui.Fill(form,"txtPolDosya2",Input("pol2.txt",PoligonFile2));
 		}
@@ -135,7 +141,7 @@ namespace TusagaAktifFormatDuzenleme.Tests
 				"P1 1 10:00 60 1 8 0.010 1.5 FIXED TUSK 10 100 5 20 200 6",
 				"P1 2 10:10 61 1 7 0.012 1.7 FIXED TUSK 20 200 6   ",
 				"P1 3 10:20 62 1 10 0.014 1.9 FIXED TUSK 30 300 7   ",
-				"P2 1 10:05 70 1 9 0.011 1.6 FIXED TUSK 1 2 3 1 2 3",
+				"P2 1 10:05 70 1 9 0.011 1.6 FIXED TUSK 1.5 2.25 3 1.5 2.25 3",
 				"P3 1 10:15 80 1 8 0.013 1.8 FIXED TUSK 4 40 400 5 50 500",
 				"P3 2 10:25 81 1 8 0.015 2.0 FIXED TUSK 6 60 600   ",
 			};
@@ -157,8 +163,8 @@ namespace TusagaAktifFormatDuzenleme.Tests
 				"P1\t2\t10:10\t61\t1\t7\t0.012\t1.7\tFIXED\tTUSK\t20\t200\t6",
 				"P1\t3\t10:20\t62\t1\t10\t0.014\t1.9\tFIXED\tTUSK\t30\t300\t7",
 				results+"20\t200\t6",
-				"P2\t1\t10:05\t70\t1\t9\t0.011\t1.6\tFIXED\tTUSK\t1\t2\t3",
-				results+"1\t2\t3",
+				"P2\t1\t10:05\t70\t1\t9\t0.011\t1.6\tFIXED\tTUSK\t1.5\t2.25\t3",
+				results+"1.5\t2.25\t3",
 				"P3\t1\t10:15\t80\t1\t8\t0.013\t1.8\tFIXED\tTUSK\t4\t40\t400",
 				"P3\t2\t10:25\t81\t1\t8\t0.015\t2.0\tFIXED\tTUSK\t6\t60\t600",
 				results+"5\t50\t500",
@@ -197,9 +203,11 @@ namespace TusagaAktifFormatDuzenleme.Tests
 				foreach (string button in new[] { "btnPolExcel","btnPolASCII","btnDetayExcel","btnDetayASCII" })
 					Assert.Equal(new[] { "Dosya Yolları Boş" },Ui.Press(form,button));
 
-				// With the output path set, the empty input paths of the poligon group are warned of.
+				// With the output path set, the empty input paths of the poligon group are warned of,
+				// and nothing is written.
 				Ui.Fill(form,"txtPolExcelYol",Path.Combine(folder,"pol.xml"));
-				Assert.Equal("Dosya Yolları Boş",Ui.Press(form,"btnPolExcel")[0]);
+				Assert.Equal(new[] { "Dosya Yolları Boş" },Ui.Press(form,"btnPolExcel"));
+				Assert.False(File.Exists(Path.Combine(folder,"pol.xml")));
 			});
 		}
 
@@ -212,12 +220,40 @@ namespace TusagaAktifFormatDuzenleme.Tests
 				foreach (string box in new[] { "txtPolDosya1","txtPolDosya2","txtDetayDosya1","txtDetayDosya2" })
 					Ui.Fill(form,box,missing);
 				Ui.Fill(form,"txtPolExcelYol",Path.Combine(folder,"pol.xml"));
+				Ui.Fill(form,"txtPolASCIIYol",Path.Combine(folder,"pol.txt"));
 				Ui.Fill(form,"txtDetayExcelYol",Path.Combine(folder,"det.xml"));
 				Ui.Fill(form,"txtDetayASCIIYol",Path.Combine(folder,"det.txt"));
 
-				Assert.Equal("Dosya Hatası",Ui.Press(form,"btnPolExcel")[0]);
-				Assert.Equal(new[] { "Dosya Hatası" },Ui.Press(form,"btnDetayExcel"));
-				Assert.Equal(new[] { "Dosya Hatası" },Ui.Press(form,"btnDetayASCII"));
+				foreach (string button in new[] { "btnPolExcel","btnPolASCII","btnDetayExcel","btnDetayASCII" })
+					Assert.Equal(new[] { "Dosya Hatası" },Ui.Press(form,button));
+				Assert.Equal(new[] { Path.Combine(folder,"xdg-open") },Directory.GetFiles(folder));
+			});
+		}
+
+		[Fact]
+		public void MissingTemplatesShowExcelErrorAndWriteNothing()
+		{
+			string templates=Path.Combine(Path.GetDirectoryName(Application.ExecutablePath),"Plugins","TusagaAktifFormatDuzenleme");
+			Ui.WithForm(form =>
+			{
+				FillPoligon(form);
+				FillDetay(form);
+				Ui.Fill(form,"txtPolExcelYol",Path.Combine(folder,"pol.xml"));
+				Ui.Fill(form,"txtDetayExcelYol",Path.Combine(folder,"det.xml"));
+				foreach (string template in new[] { "EK1.xml","EK2.xml" })
+					File.Move(Path.Combine(templates,template),Path.Combine(folder,template));
+				try
+				{
+					Assert.Equal(new[] { "Excel Hatası" },Ui.Press(form,"btnPolExcel"));
+					Assert.Equal(new[] { "Excel Hatası" },Ui.Press(form,"btnDetayExcel"));
+				}
+				finally
+				{
+					foreach (string template in new[] { "EK1.xml","EK2.xml" })
+						File.Move(Path.Combine(folder,template),Path.Combine(templates,template));
+				}
+				Assert.False(File.Exists(Path.Combine(folder,"pol.xml")));
+				Assert.False(File.Exists(Path.Combine(folder,"det.xml")));
 			});
 		}
 	}
