@@ -819,10 +819,10 @@ namespace TusagaAktifFormatDuzenleme
 			sr2.Close();
 			
 			System.Data.DataTable a=new DataTable("pol");
-			// SrtDataTable clears and refills the same table and returns it. The DataTable made on
+			// SortDataTable clears and refills the same table and returns it. The DataTable made on
 			// the line before is never used, and the Remove/Add that follows puts that same object
 			// back under "pol".
-			a=SrtDataTable(dsData.Tables["pol"],"nokta_no ASC,olcum_no ASC");
+			a=SortDataTable(dsData.Tables["pol"],"nokta_no ASC,olcum_no ASC");
 
 			dsData.Tables.Remove("pol");
 			dsData.Tables.Add(a);
@@ -889,16 +889,15 @@ namespace TusagaAktifFormatDuzenleme
 
 		}
 
-		private DataTable SrtDataTable(DataTable dt,string sort)
+		private DataTable SortDataTable(DataTable dt,string sort)
 		{
 			DataTable newDt = dt.Clone();
 
-			// Despite its name, ColumnNo holds the row count and drives the outer loop.
-			int ColumnNo=dt.Rows.Count;
+			int rowCount=dt.Rows.Count;
 
 			DataRow[] Drorder=dt.Select(null, sort);
 
-			for (int i=0;i<ColumnNo;i++) 
+			for (int i=0;i<rowCount;i++) 
 			{
 				
 				Object[] dRow1=new object[dt.Columns.Count];
