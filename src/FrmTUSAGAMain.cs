@@ -818,14 +818,12 @@ namespace TusagaAktifFormatDuzenleme
 			sr1.Close();
 			sr2.Close();
 			
-			System.Data.DataTable a=new DataTable("pol");
-			// SortDataTable clears and refills the same table and returns it. The DataTable made on
-			// the line before is never used, and the Remove/Add that follows puts that same object
-			// back under "pol".
-			a=SortDataTable(dsData.Tables["pol"],"nokta_no ASC,olcum_no ASC");
+			// SortDataTable clears and refills the same table and returns it, so the Remove/Add that
+			// follows puts that same object back under "pol".
+			System.Data.DataTable sorted=SortDataTable(dsData.Tables["pol"],"nokta_no ASC,olcum_no ASC");
 
 			dsData.Tables.Remove("pol");
-			dsData.Tables.Add(a);
+			dsData.Tables.Add(sorted);
 			
 			int olcumsayisi=1;
 			int counter=0;
@@ -837,10 +835,10 @@ namespace TusagaAktifFormatDuzenleme
 
 			for (counter=0; counter<dsData.Tables["pol"].Rows.Count;counter++)
 			{
-				DataRow a1=dsData.Tables["pol"].Rows[counter];
+				DataRow dr=dsData.Tables["pol"].Rows[counter];
 				// Grouping compares only nokta_no and relies on the sort by point done above.
 				// Unsorted input would split one point into several groups.
-				if (a1["nokta_no"].ToString()==nokta) 
+				if (dr["nokta_no"].ToString()==nokta) 
 				{
 					olcumsayisi++;
 				}
@@ -858,21 +856,21 @@ namespace TusagaAktifFormatDuzenleme
 							
 					olcumsayisi=1;
 					kesin_X=kesin_Y=kesin_Z=0.0;
-					nokta = a1["nokta_no"].ToString();
+					nokta = dr["nokta_no"].ToString();
 				}
 
 				// Running mean: each step moves the mean by (value - mean) / count, so for values
 				// 10, 20, 30 it gives 10, then 15, then 20, the mean of all the point's measurements.
 				// The files write coordinates with a '.' decimal separator, whatever the current
 				// culture is; the means are kept in the current culture.
-				kesin_X+=(Double.Parse(a1["saga"].ToString(),System.Globalization.NumberFormatInfo.InvariantInfo)-kesin_X)/olcumsayisi;
-				kesin_Y+=(Double.Parse(a1["yukari"].ToString(),System.Globalization.NumberFormatInfo.InvariantInfo)-kesin_Y)/olcumsayisi;
-				kesin_Z+=(Double.Parse(a1["yukseklik"].ToString(),System.Globalization.NumberFormatInfo.InvariantInfo)-kesin_Z)/olcumsayisi;
+				kesin_X+=(Double.Parse(dr["saga"].ToString(),System.Globalization.NumberFormatInfo.InvariantInfo)-kesin_X)/olcumsayisi;
+				kesin_Y+=(Double.Parse(dr["yukari"].ToString(),System.Globalization.NumberFormatInfo.InvariantInfo)-kesin_Y)/olcumsayisi;
+				kesin_Z+=(Double.Parse(dr["yukseklik"].ToString(),System.Globalization.NumberFormatInfo.InvariantInfo)-kesin_Z)/olcumsayisi;
 
 				// olcum_no is renumbered 1, 2, 3... within each point, which replaces the value
 				// read from file 1. The Select on file 2 has already run by this point, so it
 				// still matched the original numbers.
-				a1["olcum_no"]=olcumsayisi.ToString();
+				dr["olcum_no"]=olcumsayisi.ToString();
 			}
 
 			// The last group never meets a change of point inside the loop, so its result is
