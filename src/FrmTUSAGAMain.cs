@@ -744,6 +744,7 @@ namespace TusagaAktifFormatDuzenleme
 
 
 			String line1;
+			String line2;
 			int lineCount=0;
 			
 			// The table is cleared on every run, so pressing Excel and then ASCII parses both
@@ -798,11 +799,11 @@ namespace TusagaAktifFormatDuzenleme
 
 			// File 2 is read without a try block. A blank or short line, with fewer than three
 			// non-blank fields, is skipped.
-			while ((line1=sr2.ReadLine())!=null)
+			while ((line2=sr2.ReadLine())!=null)
 			{
-				String[] parsedLine1=this.trimArray(line1.Split('\t'));
-				if (parsedLine1.Length<3 || parsedLine1[2]==null) continue;
-				String[] noktaolcum=(parsedLine1[0]).Split('-');
+				String[] parsedLine2=this.trimArray(line2.Split('\t'));
+				if (parsedLine2.Length<3 || parsedLine2[2]==null) continue;
+				String[] noktaolcum=(parsedLine2[0]).Split('-');
 				DataRow[] Drguncellenecek;
 				if (noktaolcum.Length<2)
 					Drguncellenecek=dsData.Tables["pol"].Select("nokta_no = '"+noktaolcum[0].Trim().Replace("'","''")+"' AND olcum_no = '0'","nokta_no ASC,olcum_no ASC");
@@ -812,7 +813,7 @@ namespace TusagaAktifFormatDuzenleme
 				foreach (DataRow drg in Drguncellenecek)
 				{
 					// File 2 carries the epoch count in its third non-blank field.
-					drg["epok_sayisi"]=parsedLine1[2].Trim();
+					drg["epok_sayisi"]=parsedLine2[2].Trim();
 				}
 			}
 			sr1.Close();
