@@ -957,8 +957,7 @@ namespace TusagaAktifFormatDuzenleme
 			DialogResult dr=ofd.ShowDialog();
 			if (dr==DialogResult.OK)
 			{
-				String tmp=Path.GetFullPath(ofd.FileName);
-				this.txtPolDosya1.Text=tmp;
+				this.txtPolDosya1.Text=Path.GetFullPath(ofd.FileName);
 			}
 		}
 
@@ -967,8 +966,7 @@ namespace TusagaAktifFormatDuzenleme
 			DialogResult dr=ofd.ShowDialog();
 			if (dr==DialogResult.OK)
 			{
-				String tmp=Path.GetFullPath(ofd.FileName);
-				this.txtPolDosya2.Text=tmp;
+				this.txtPolDosya2.Text=Path.GetFullPath(ofd.FileName);
 			}
 		}
 
@@ -979,8 +977,7 @@ namespace TusagaAktifFormatDuzenleme
 			DialogResult dr=sfd.ShowDialog();
 			if (dr==DialogResult.OK)
 			{
-				String tmp=Path.GetFullPath(sfd.FileName);
-				this.txtPolExcelYol.Text=tmp;
+				this.txtPolExcelYol.Text=Path.GetFullPath(sfd.FileName);
 			}
 		}
 
@@ -991,8 +988,7 @@ namespace TusagaAktifFormatDuzenleme
 			DialogResult dr=sfd.ShowDialog();
 			if (dr==DialogResult.OK)
 			{
-				String tmp=Path.GetFullPath(sfd.FileName);
-				this.txtPolASCIIYol.Text=tmp;
+				this.txtPolASCIIYol.Text=Path.GetFullPath(sfd.FileName);
 			}
 		}
 
@@ -1060,8 +1056,7 @@ namespace TusagaAktifFormatDuzenleme
 			DialogResult dr=ofd.ShowDialog();
 			if (dr==DialogResult.OK)
 			{
-				String tmp=Path.GetFullPath(ofd.FileName);
-				this.txtDetayDosya1.Text=tmp;
+				this.txtDetayDosya1.Text=Path.GetFullPath(ofd.FileName);
 			}
 		}
 
@@ -1070,8 +1065,7 @@ namespace TusagaAktifFormatDuzenleme
 			DialogResult dr=ofd.ShowDialog();
 			if (dr==DialogResult.OK)
 			{
-				String tmp=Path.GetFullPath(ofd.FileName);
-				this.txtDetayDosya2.Text=tmp;
+				this.txtDetayDosya2.Text=Path.GetFullPath(ofd.FileName);
 			}
 		}
 
@@ -1082,8 +1076,7 @@ namespace TusagaAktifFormatDuzenleme
 			DialogResult dr=sfd.ShowDialog();
 			if (dr==DialogResult.OK)
 			{
-				String tmp=Path.GetFullPath(sfd.FileName);
-				this.txtDetayExcelYol.Text=tmp;
+				this.txtDetayExcelYol.Text=Path.GetFullPath(sfd.FileName);
 			}
 		}
 
@@ -1094,8 +1087,7 @@ namespace TusagaAktifFormatDuzenleme
 			DialogResult dr=sfd.ShowDialog();
 			if (dr==DialogResult.OK)
 			{
-				String tmp=Path.GetFullPath(sfd.FileName);
-				this.txtDetayASCIIYol.Text=tmp;
+				this.txtDetayASCIIYol.Text=Path.GetFullPath(sfd.FileName);
 			}
 		}
 
@@ -1168,7 +1160,6 @@ namespace TusagaAktifFormatDuzenleme
 				return;
 			}
 
-			int i=3;
 			string line1;
 			string line2;
 			// Both files are read in step, line by line, and reading stops at the end of the
@@ -1183,7 +1174,7 @@ namespace TusagaAktifFormatDuzenleme
 				if (parsedLine1.Length<11 || parsedLine2.Length<3) continue;
 
 				// No Index is set on the row, so rows are appended after the template's existing
-				// rows. The counter i is not used.
+				// rows.
 				CarlosAg.ExcelXmlWriter.WorksheetRow row=new CarlosAg.ExcelXmlWriter.WorksheetRow();
 
 				row.Cells.Add(newCell(parsedLine1[0],1));
@@ -1202,12 +1193,6 @@ namespace TusagaAktifFormatDuzenleme
 				row.Cells.Add(newCell(parsedLine1[10],12));
 			
 				sheet.Table.Rows.Add(row);
-				
-
-				
-
-					i++;
-			
 			}
 			sr1.Close();
 			sr2.Close();
