@@ -635,7 +635,7 @@ namespace TusagaAktifFormatDuzenleme
 			catch (Exception error)
 			{
 				EK1="";
-				MessageBox.Show(error.Message.ToString(),"Şema Dosyası Bulunamadı",MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
+				MessageBox.Show(error.Message,"Şema Dosyası Bulunamadı",MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
 			}
 
 
@@ -651,7 +651,7 @@ namespace TusagaAktifFormatDuzenleme
 			}
 			catch (Exception e1)
 			{
-				MessageBox.Show(e1.Message.ToString(),"Excel Hatası",MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
+				MessageBox.Show(e1.Message,"Excel Hatası",MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
 				return;
 			}
 
@@ -735,7 +735,7 @@ namespace TusagaAktifFormatDuzenleme
 			}
 			catch (Exception fe)
 			{
-				MessageBox.Show(fe.Message.ToString(),"Dosya Hatası",MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
+				MessageBox.Show(fe.Message,"Dosya Hatası",MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
 
 				if (fs1!=null) fs1.Close();
 				if (fs2!=null) fs2.Close();
@@ -766,7 +766,7 @@ namespace TusagaAktifFormatDuzenleme
 					// The first field has the form "point-measurement". With no '-' the
 					// measurement number becomes "0", and file 2 uses the same rule so that its
 					// rows match.
-					String[] noktaolcum=(parsedLine1[0]).Split('-');
+					String[] noktaolcum=parsedLine1[0].Split('-');
 
 					// Index 0 ("id") and 4 ("epok_sayisi") stay null. id is filled by
 					// AutoIncrement, and epok_sayisi is filled later from file 2. Indexes 14 to 16
@@ -803,7 +803,7 @@ namespace TusagaAktifFormatDuzenleme
 			{
 				String[] parsedLine2=this.trimArray(line2.Split('\t'));
 				if (parsedLine2.Length<3 || parsedLine2[2]==null) continue;
-				String[] noktaolcum=(parsedLine2[0]).Split('-');
+				String[] noktaolcum=parsedLine2[0].Split('-');
 				DataRow[] Drguncellenecek;
 				if (noktaolcum.Length<2)
 					Drguncellenecek=dsData.Tables["pol"].Select("nokta_no = '"+noktaolcum[0].Trim().Replace("'","''")+"' AND olcum_no = '0'","nokta_no ASC,olcum_no ASC");
@@ -850,9 +850,9 @@ namespace TusagaAktifFormatDuzenleme
 						// The finished group started olcumsayisi rows back, so the group's result
 						// is written on its first row. Example: a point with 3 rows that ends
 						// before row 7 is written on row 4.
-						dsData.Tables["pol"].Rows[counter-olcumsayisi]["kesin_saga"]=(kesin_X).ToString();
-						dsData.Tables["pol"].Rows[counter-olcumsayisi]["kesin_yukari"]=(kesin_Y).ToString();
-						dsData.Tables["pol"].Rows[counter-olcumsayisi]["kesin_yukseklik"]=(kesin_Z).ToString();
+						dsData.Tables["pol"].Rows[counter-olcumsayisi]["kesin_saga"]=kesin_X.ToString();
+						dsData.Tables["pol"].Rows[counter-olcumsayisi]["kesin_yukari"]=kesin_Y.ToString();
+						dsData.Tables["pol"].Rows[counter-olcumsayisi]["kesin_yukseklik"]=kesin_Z.ToString();
 					}
 							
 					olcumsayisi=1;
@@ -878,9 +878,9 @@ namespace TusagaAktifFormatDuzenleme
 			// written here. If the table is empty, counter stays 0 and nothing is written.
 			if (counter!=0)
 			{
-				dsData.Tables["pol"].Rows[counter-olcumsayisi]["kesin_saga"]=(kesin_X).ToString();
-				dsData.Tables["pol"].Rows[counter-olcumsayisi]["kesin_yukari"]=(kesin_Y).ToString();
-				dsData.Tables["pol"].Rows[counter-olcumsayisi]["kesin_yukseklik"]=(kesin_Z).ToString();
+				dsData.Tables["pol"].Rows[counter-olcumsayisi]["kesin_saga"]=kesin_X.ToString();
+				dsData.Tables["pol"].Rows[counter-olcumsayisi]["kesin_yukari"]=kesin_Y.ToString();
+				dsData.Tables["pol"].Rows[counter-olcumsayisi]["kesin_yukseklik"]=kesin_Z.ToString();
 			}
 
 			return true;
@@ -1117,7 +1117,7 @@ namespace TusagaAktifFormatDuzenleme
 			}
 			catch (Exception fe)
 			{
-				MessageBox.Show(fe.Message.ToString(),"Dosya Hatası",MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
+				MessageBox.Show(fe.Message,"Dosya Hatası",MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
 
 				if (fs1!=null) fs1.Close();
 				if (fs2!=null) fs2.Close();
@@ -1132,7 +1132,7 @@ namespace TusagaAktifFormatDuzenleme
 			catch (Exception error)
 			{
 				EK2="";
-				MessageBox.Show(error.Message.ToString(),"Şema Dosyası Bulunamadı",MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
+				MessageBox.Show(error.Message,"Şema Dosyası Bulunamadı",MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
 			}
 
 			CarlosAg.ExcelXmlWriter.Workbook book=null;
@@ -1144,7 +1144,7 @@ namespace TusagaAktifFormatDuzenleme
 			}
 			catch (Exception e1)
 			{
-				MessageBox.Show(e1.Message.ToString(),"Excel Hatası",MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
+				MessageBox.Show(e1.Message,"Excel Hatası",MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
 				return;
 			}
 
@@ -1230,7 +1230,7 @@ namespace TusagaAktifFormatDuzenleme
 			}
 			catch (Exception fe)
 			{
-				MessageBox.Show(fe.Message.ToString(),"Dosya Hatası",MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
+				MessageBox.Show(fe.Message,"Dosya Hatası",MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
 
 				if (fs1!=null) fs1.Close();
 				if (fs2!=null) fs2.Close();
